@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Diagnostics.SymbolStore;
+
+// ReSharper disable InconsistentNaming
+// ReSharper disable ParameterTypeCanBeEnumerable.Local
+// ReSharper disable UnusedMember.Local
+// ReSharper disable RedundantAssignment
+// ReSharper disable ConvertToConstant.Local
+// ReSharper disable EmptyConstructor
+// ReSharper disable ArrangeThisQualifier
+// ReSharper disable InconsistentlySynchronizedField
+// ReSharper disable ConvertToConstant.Global
+
+namespace WLangage.Runtime
+{
+	public class InternalConstructor
+	{
+		public InternalConstructor() { }
+	}
+
+	public class LiaisonInstance : IDisposable
+	{
+		public static object m_GlobalLock;
+		private int m_nIdentifiantContexte;
+		private long m_nInstanceWL;
+		private static Dictionary<long, Factory> ms_TabClasse;
+		private static Dictionary<long, WeakReference> ms_TabInstance;
+		private static long ms_nNextInstanceID;
+
+
+		static LiaisonInstance()
+		{
+			CModuleInit.CheckInit();
+
+			ms_TabClasse = new Dictionary<long, Factory>();
+			ms_TabInstance = new Dictionary<long, WeakReference>();
+			LiaisonInstance.m_GlobalLock = new object();
+		}
+
+
+		public static unsafe void AppelMethodeStatique( int nIdentifiantContexte, ulong qwIdObjet, uint dwIdCode, int nOptions )
+		{
+			if( Module1.bws( Module1.gpclAccesVM, (uint)nIdentifiantContexte, qwIdObjet, dwIdCode, nOptions ) == 0 )
+			{
+				LiaisonInstance.xThrowVMError();
+			}
+		}
+
+
+		public long nGetInstanceWL()
+		{
+			long nIdentifiantWL = this.m_nInstanceWL;
+			return nIdentifiantWL;
+		}
+
+
+		public static unsafe void xThrowVMError()
+		{
+			char* pszMessage = Module1.bwi( Module1.gpclAccesVM );
+			// ReSharper disable once ReturnValueOfPureMethodIsNotUsed
+			Module1.ays( pszMessage );
+		}
+
+
+		public static unsafe void TermVM()
+		{
+			Module1.bxe(Module1.gpclAccesVM );
+		}
+
+
+		public static unsafe void PrepareAppel()
+		{
+			Module1.bxd( Module1.gpclAccesVM );
+		}
+
+
+		public static unsafe void TermineAppel()
+		{
+			Module1.bxd( Module1.gpclAccesVM );
+		}
+
+
+		private LiaisonInstance( int nIdentifiantContexte, long nInstanceWL )
+		{
+			m_nIdentifiantContexte = nIdentifiantContexte;
+			m_nInstanceWL = nInstanceWL;
+		}
+
+
+		private unsafe void __destroy()
+		{
+			if( Module1.gpclAccesVM != null )
+			{
+				if( Module1.bwj( Module1.gpclAccesVM ) == 0 )
+				{
+					// ReSharper disable once ReturnValueOfPureMethodIsNotUsed
+					Module1.bxp( Module1.gpclAccesVM, (uint)m_nIdentifiantContexte, (uint)m_nInstanceWL );
+				}
+			}
+		}
+
+
+		private static long __s_nEnregistreObjetNET(Object pclObjetNET)
+		{
+			ms_nNextInstanceID++;
+			long _nLocalID = ms_nNextInstanceID;
+			ms_TabInstance.Add(_nLocalID, new WeakReference(pclObjetNET) );
+			return _nLocalID;
+		}
+
+
+		#region IDisposable private members
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				__destroy();
+			}
+		}
+		#endregion
+
+		#region IDisposable public members
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		#endregion
+	}
+}
