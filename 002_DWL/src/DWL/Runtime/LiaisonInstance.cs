@@ -20,6 +20,15 @@ namespace WLangage.Runtime
 		public InternalConstructor() { }
 	}
 
+	internal class Factory
+	{
+	}
+
+	// A .NET string handed to WL: a CWString of the native half.
+	internal struct CNetString
+	{
+	}
+
 	public class LiaisonInstance : IDisposable
 	{
 		public static object m_GlobalLock;
@@ -60,7 +69,7 @@ namespace WLangage.Runtime
 		{
 			char* pszMessage = Module1.bwi( Module1.gpclAccesVM );
 			// ReSharper disable once ReturnValueOfPureMethodIsNotUsed
-			Module1.ays( pszMessage );
+			Module1.ThrowException( pszMessage );
 		}
 
 
@@ -79,6 +88,24 @@ namespace WLangage.Runtime
 		public static unsafe void TermineAppel()
 		{
 			Module1.bxd( Module1.gpclAccesVM );
+		}
+
+
+		public static unsafe void AddParam( object oVal )
+		{
+			Module1.PushType( Module1.gpclAccesVM, 0 );
+			CSLevel* pclNiveau = (CSLevel*)( (nint)Module1.GetStackTop( Module1.gpclAccesVM ) - 32 );
+			ushort eType = Module1.GetTypeFromObject( oVal, null, null, pclNiveau, (int*)( (nint)pclNiveau + 28 ) );
+			Module1.ChangeType( (CTypeCommun*)( (nint)pclNiveau + 20 ), eType );
+		}
+
+
+		public static unsafe object pGetReturnedValue( Type pType )
+		{
+			object oRetour = null;
+			CSLevel* pclNiveau = (CSLevel*)( (nint)Module1.GetStackTop( Module1.gpclAccesVM ) - 32 );
+			Module1.ConvertWLVarToNetObject( &oRetour, pclNiveau, pType, null );
+			return oRetour;
 		}
 
 
