@@ -6,11 +6,17 @@ public class CWLDelegate_void_FileSystemEventHandler_object_System_IO_FileSystem
 	private void fWLDelegate(object arg0, System.IO.FileSystemEventArgs arg1)
 	{
 		this.Enter();
-		this.PrepareAppel(2);
-		this.AddParam(arg0);
-		this.AddParam(arg1);
-		this.ExecuteDelegate(null);
-		this.Exit();
+		try
+		{
+			this.PrepareAppel(2);
+			this.AddParam(arg0);
+			this.AddParam(arg1);
+			this.ExecuteDelegate(null);
+		}
+		finally
+		{
+			this.Exit();
+		}
 	}
 
 	public override object GetDelegate()

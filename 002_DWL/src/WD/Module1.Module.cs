@@ -8,9 +8,9 @@ internal partial class Module1
         initialized
     }
 
-    internal static unsafe delegate*<void>* onexitbegin;
+    internal static unsafe void** onexitbegin;
 
-    internal static unsafe delegate*<void>* onexitend;
+    internal static unsafe void** onexitend;
 
     internal static uint initial_exit_list_size;
 
@@ -119,19 +119,19 @@ internal partial class Module1
     }
 
     // runs the functions of an exit list, last registered first, then frees the list
-    private static unsafe void _RunExitList(ref delegate*<void>* __ponexitbegin, ref delegate*<void>* __ponexitend)
+    private static unsafe void _RunExitList(ref void** __ponexitbegin, ref void** __ponexitend)
     {
         if (__ponexitbegin == null)
         {
             return;
         }
-        delegate*<void>* begin = (delegate*<void>*)DecodePointer(__ponexitbegin);
-        delegate*<void>* end = (delegate*<void>*)DecodePointer(__ponexitend);
+        void** begin = (void**)DecodePointer(__ponexitbegin);
+        void** end = (void**)DecodePointer(__ponexitend);
         __ponexitbegin = null;
         __ponexitend = null;
         while (--end >= begin)
         {
-            (*end)();
+            ((delegate*<void>)*end)();
         }
         System.Runtime.InteropServices.Marshal.FreeHGlobal(new System.IntPtr(begin));
     }

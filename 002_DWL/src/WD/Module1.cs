@@ -1,7 +1,7 @@
 internal partial class Module1
 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitend_app_domain;
+    internal static unsafe void** __onexitend_app_domain;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static unsafe void* lockHandle;
@@ -13,7 +13,7 @@ internal partial class Module1
     internal static uint __exit_list_size_app_domain;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    internal static unsafe void** __onexitbegin_app_domain;
 
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static CrtImplementationDetails.Progress _m_module_unload_progress;
@@ -3030,7 +3030,7 @@ internal partial class Module1
     }
 
     [System.Security.SecurityCritical]
-    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e)
     {
         delegate*<void> registered = null;
         if (func == null)
@@ -3043,8 +3043,8 @@ internal partial class Module1
             {
                 try
                 {
-                    delegate*<void>* begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-                    delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                    void** begin = (void**)DecodePointer(*__ponexitbegin_e);
+                    void** end = (void**)DecodePointer(*__ponexitend_e);
                     int used = (int)((nint)end - (nint)begin);
                     if (*__pexit_list_size - 1 < (uint)used >> 2)
                     {
@@ -3053,8 +3053,8 @@ internal partial class Module1
                             uint size = *__pexit_list_size * 4;
                             uint grow = (size < 2048u) ? size : 2048u;
                             System.IntPtr block = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), new System.IntPtr((int)(size + grow)));
-                            end = (delegate*<void>*)((nint)block.ToPointer() + used);
-                            begin = (delegate*<void>*)block.ToPointer();
+                            end = (void**)((nint)block.ToPointer() + used);
+                            begin = (void**)block.ToPointer();
                             uint count = *__pexit_list_size;
                             uint increment = (512u < count) ? 512u : count;
                             *__pexit_list_size = count + increment;
@@ -3062,16 +3062,16 @@ internal partial class Module1
                         catch (System.OutOfMemoryException)
                         {
                             System.IntPtr block = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 8)));
-                            end = (delegate*<void>*)((nint)block.ToPointer() - (nint)begin + (nint)end);
-                            begin = (delegate*<void>*)block.ToPointer();
+                            end = (void**)((nint)block.ToPointer() - (nint)begin + (nint)end);
+                            begin = (void**)block.ToPointer();
                             *__pexit_list_size = *__pexit_list_size + 4;
                         }
                     }
-                    *end = func;
+                    *end = (void*)func;
                     end++;
                     registered = func;
-                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
-                    *__ponexitend_e = (delegate*<void>*)EncodePointer(end);
+                    *__ponexitbegin_e = (void**)EncodePointer(begin);
+                    *__ponexitend_e = (void**)EncodePointer(end);
                 }
                 catch (System.OutOfMemoryException)
                 {
@@ -3098,7 +3098,7 @@ internal partial class Module1
         if (__scrt_acquire_startup_lock() == result)
         {
             System.IntPtr handle = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            onexitbegin = (delegate*<void>*)EncodePointer(handle.ToPointer());
+            onexitbegin = (void**)EncodePointer(handle.ToPointer());
             onexitend = onexitbegin;
             initial_exit_list_size = 32u;
             result2 = 1;
@@ -3114,7 +3114,7 @@ internal partial class Module1
         if (__scrt_acquire_startup_lock() == result)
         {
             System.IntPtr handle = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(handle.ToPointer());
+            __onexitbegin_app_domain = (void**)EncodePointer(handle.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32u;
         }
