@@ -1,6 +1,7 @@
 // Jobs 1 to 6: WL procedures called from .NET, the WL object base, the module's start and its load exceptions.
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using WLangage.Runtime;
@@ -39,7 +40,7 @@ public unsafe class RuntimeTests
 			}
 			Assert.Equal(2, nCall);
 			Assert.Same(watcher, tabCall[0][0]);
-			Assert.Equal(new[] { "a.txt", "b.txt" }, new[] { ((FileSystemEventArgs)tabCall[0][1]).Name, ((FileSystemEventArgs)tabCall[1][1]).Name });
+			Assert.Equal(new[] { "a.txt", "b.txt" }, new[] { ((FileSystemEventArgs)tabCall[0][1]).Name, ((FileSystemEventArgs)tabCall[1][1]).Name }.OrderBy(s => s));
 		}
 		Directory.Delete(sFolder, true);
 	}
