@@ -73,28 +73,28 @@ internal struct _stMyModuleInfo { }
 
 internal struct CXError
 {
-	internal enum eXERROR_INFO { }
-	internal enum eERRORINFOTYPE { }
-	internal struct IInfoErreur { }
+    internal enum eXERROR_INFO { }
+    internal enum eERRORINFOTYPE { }
+    internal struct IInfoErreur { }
 }
 
 internal struct IXStream
 {
-	internal enum eSEEK { eSET, eCUR, eEND }
-	internal enum eACCESS { eNONE }
+    internal enum eSEEK { eSET, eCUR, eEND }
+    internal enum eACCESS { eNONE }
 }
 
 internal struct CDotNetLoader
 {
-	internal struct STNomAssemblage { }
+    internal struct STNomAssemblage { }
 }
 
 internal struct CDotNetFinder
 {
-	internal struct CAssemblyInfo { }
+    internal struct CAssemblyInfo { }
 }
 
 internal struct IDotNetExecution
 {
-	internal enum EConversion { eConversionImpossible, eConversionPossible }
+    internal enum EConversion { eConversionImpossible, eConversionPossible }
 }

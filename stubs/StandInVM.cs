@@ -3,99 +3,96 @@
 // Its CAccesVM block (352 bytes) holds the message as a CTString at +0, the ended flag at +4, the level count at +8 and the stack at +16.
 // ReSharper disable InconsistentNaming
 
-using System;
-using System.Collections.Generic;
-
 internal partial class Module1
 {
-	private const int STACK_LEVEL_MAX = 64;
-	private static readonly Dictionary<string, Func<object[], object>> ms_tabProcedure = new Dictionary<string, Func<object[], object>>();
+    private const int STACK_LEVEL_MAX = 64;
+    private static readonly System.Collections.Generic.Dictionary<string, System.Func<object[], object>> ms_tabProcedure = new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>();
 
-	internal static unsafe CAccesVM* gpclAccesVM;
+    internal static unsafe CAccesVM* gpclAccesVM;
 
-	internal static void DeclareDelegateProcedure(uint nObjet, uint nMethode, Func<object[], object> pProcedure) => ms_tabProcedure["delegate " + nObjet + "." + nMethode] = pProcedure;
-	internal static void DeclareGlobalProcedure(ulong qwIdObjet, Func<object[], object> pProcedure) => ms_tabProcedure["global " + qwIdObjet] = pProcedure;
-	internal static void DeclareStaticMethod(uint nContexte, ulong qwIdObjet, uint dwIdCode, Func<object[], object> pProcedure) => ms_tabProcedure["static " + nContexte + "." + qwIdObjet + "." + dwIdCode] = pProcedure;
+    internal static void DeclareDelegateProcedure(uint nObjet, uint nMethode, System.Func<object[], object> pProcedure) => ms_tabProcedure["delegate " + nObjet + "." + nMethode] = pProcedure;
+    internal static void DeclareGlobalProcedure(ulong qwIdObjet, System.Func<object[], object> pProcedure) => ms_tabProcedure["global " + qwIdObjet] = pProcedure;
+    internal static void DeclareStaticMethod(uint nContexte, ulong qwIdObjet, uint dwIdCode, System.Func<object[], object> pProcedure) => ms_tabProcedure["static " + nContexte + "." + qwIdObjet + "." + dwIdCode] = pProcedure;
 
-	internal static unsafe CAccesVM* OpenAccesVM(CAccesVM* pAccesVM)
-	{
-		*(void**)((nint)pAccesVM + 16) = @new(STACK_LEVEL_MAX * 32);
-		return pAccesVM;
-	}
+    internal static unsafe CAccesVM* OpenAccesVM(CAccesVM* pAccesVM)
+    {
+        *(void**)((nint)pAccesVM + 16) = @new(STACK_LEVEL_MAX * 32);
+        return pAccesVM;
+    }
 
-	internal static unsafe partial void CloseAccesVM(CAccesVM* p0)
-	{
-		DestructTString((CTString*)p0);
-		delete(*(void**)((nint)p0 + 16), STACK_LEVEL_MAX * 32);
-		*(void**)((nint)p0 + 16) = null;
-	}
+    internal static unsafe partial void CloseAccesVM(CAccesVM* p0)
+    {
+        DestructTString((CTString*)p0);
+        delete(*(void**)((nint)p0 + 16), STACK_LEVEL_MAX * 32);
+        *(void**)((nint)p0 + 16) = null;
+    }
 
-	internal static unsafe partial CSLevel* GetStackTop(CAccesVM* p0) => (CSLevel*)((nint)(*(void**)((nint)p0 + 16)) + *(int*)((nint)p0 + 8) * 32);
+    internal static unsafe partial CSLevel* GetStackTop(CAccesVM* p0) => (CSLevel*)((nint)(*(void**)((nint)p0 + 16)) + *(int*)((nint)p0 + 8) * 32);
 
-	internal static unsafe partial void PushType(CAccesVM* p0, ushort p1)
-	{
-		byte* pLevel = (byte*)GetStackTop(p0);
-		for (int i = 0; i < 32; i++)
-		{
-			pLevel[i] = 0;
-		}
-		ChangeType((CTypeCommun*)(pLevel + 20), p1);
-		*(int*)((nint)p0 + 8) += 1;
-	}
+    internal static unsafe partial void PushType(CAccesVM* p0, ushort p1)
+    {
+        byte* pLevel = (byte*)GetStackTop(p0);
+        for (int i = 0; i < 32; i++)
+        {
+            pLevel[i] = 0;
+        }
+        ChangeType((CTypeCommun*)(pLevel + 20), p1);
+        *(int*)((nint)p0 + 8) += 1;
+    }
 
-	// prepares or finishes a call: clears its stack
-	internal static unsafe void bxd(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 8) = 0;
-	internal static unsafe void bxe(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4) = 1;
-	internal static unsafe int bwj(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4);
-	internal static unsafe char* bwi(CAccesVM* pAccesVM) => PChar((CTString*)pAccesVM);
-	internal static unsafe int bxp(CAccesVM* pAccesVM, uint nContexte, uint nInstance) => 1;
-	internal static unsafe int cae(CAccesVM* pAccesVM, uint nObjet, uint nMethode) => RunProcedure(pAccesVM, "delegate " + nObjet + "." + nMethode);
-	internal static unsafe int caf(CAccesVM* pAccesVM, ulong qwIdObjet) => RunProcedure(pAccesVM, "global " + qwIdObjet);
-	internal static unsafe int bws(CAccesVM* pAccesVM, uint nContexte, ulong qwIdObjet, uint dwIdCode, int nOptions) => RunProcedure(pAccesVM, "static " + nContexte + "." + qwIdObjet + "." + dwIdCode);
+    // prepares or finishes a call: clears its stack
+    internal static unsafe void bxd(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 8) = 0;
+    internal static unsafe void bxe(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4) = 1;
+    internal static unsafe int bwj(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4);
+    internal static unsafe char* bwi(CAccesVM* pAccesVM) => PChar((CTString*)pAccesVM);
+    internal static unsafe int bxp(CAccesVM* pAccesVM, uint nContexte, uint nInstance) => 1;
+    internal static unsafe int cae(CAccesVM* pAccesVM, uint nObjet, uint nMethode) => RunProcedure(pAccesVM, "delegate " + nObjet + "." + nMethode);
+    internal static unsafe int caf(CAccesVM* pAccesVM, ulong qwIdObjet) => RunProcedure(pAccesVM, "global " + qwIdObjet);
+    internal static unsafe int bws(CAccesVM* pAccesVM, uint nContexte, ulong qwIdObjet, uint dwIdCode, int nOptions) => RunProcedure(pAccesVM, "static " + nContexte + "." + qwIdObjet + "." + dwIdCode);
 
-	// runs the procedure with the parameters pushed since the call was prepared; its result replaces them on the stack
-	private static unsafe int RunProcedure(CAccesVM* pAccesVM, string sProcedure)
-	{
-		object oRetour;
-		try
-		{
-			if (bwj(pAccesVM) != 0)
-			{
-				throw new InvalidOperationException("The WL VM has ended: " + sProcedure + " can't run.");
-			}
-			if (!ms_tabProcedure.TryGetValue(sProcedure, out Func<object[], object> pProcedure))
-			{
-				throw new InvalidOperationException("Unknown WL procedure: " + sProcedure + ".");
-			}
-			int nParam = *(int*)((nint)pAccesVM + 8);
-			object[] tabParam = new object[nParam];
-			for (int i = 0; i < nParam; i++)
-			{
-				object oParam = null;
-				ConvertWLVarToNetObject(&oParam, (CSLevel*)((nint)GetStackTop(pAccesVM) - (nParam - i) * 32), null, null);
-				tabParam[i] = oParam;
-			}
-			oRetour = pProcedure(tabParam);
-		}
-		catch (Exception ex)
-		{
-			fixed (char* pszMessage = ex.Message)
-			{
-				Assign((CTString*)pAccesVM, pszMessage);
-			}
-			return 0;
-		}
-		bxd(pAccesVM);
-		PushType(pAccesVM, 0);
-		CSLevel* pclNiveau = (CSLevel*)((nint)GetStackTop(pAccesVM) - 32);
-		if (oRetour == null)
-		{
-			*(ushort*)((nint)pclNiveau + 22) = 1;
-		}
-		else
-		{
-			ChangeType((CTypeCommun*)((nint)pclNiveau + 20), GetTypeFromObject(oRetour, null, null, pclNiveau, (int*)((nint)pclNiveau + 28)));
-		}
-		return 1;
-	}
+    // runs the procedure with the parameters pushed since the call was prepared; its result replaces them on the stack
+    private static unsafe int RunProcedure(CAccesVM* pAccesVM, string sProcedure)
+    {
+        object oRetour;
+        try
+        {
+            if (bwj(pAccesVM) != 0)
+            {
+                throw new System.InvalidOperationException("The WL VM has ended: " + sProcedure + " can't run.");
+            }
+            if (!ms_tabProcedure.TryGetValue(sProcedure, out System.Func<object[], object> pProcedure))
+            {
+                throw new System.InvalidOperationException("Unknown WL procedure: " + sProcedure + ".");
+            }
+            int nParam = *(int*)((nint)pAccesVM + 8);
+            object[] tabParam = new object[nParam];
+            for (int i = 0; i < nParam; i++)
+            {
+                object oParam = null;
+                ConvertWLVarToNetObject(&oParam, (CSLevel*)((nint)GetStackTop(pAccesVM) - (nParam - i) * 32), null, null);
+                tabParam[i] = oParam;
+            }
+            oRetour = pProcedure(tabParam);
+        }
+        catch (System.Exception ex)
+        {
+            fixed (char* pszMessage = ex.Message)
+            {
+                Assign((CTString*)pAccesVM, pszMessage);
+            }
+            return 0;
+        }
+        bxd(pAccesVM);
+        PushType(pAccesVM, 0);
+        CSLevel* pclNiveau = (CSLevel*)((nint)GetStackTop(pAccesVM) - 32);
+        if (oRetour == null)
+        {
+            *(ushort*)((nint)pclNiveau + 22) = 1;
+        }
+        else
+        {
+            ChangeType((CTypeCommun*)((nint)pclNiveau + 20), GetTypeFromObject(oRetour, null, null, pclNiveau, (int*)((nint)pclNiveau + 28)));
+        }
+        return 1;
+    }
 }

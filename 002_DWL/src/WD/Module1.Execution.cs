@@ -146,20 +146,18 @@ internal partial class Module1
             case 13: value = *(decimal*)*(IDecimal**)pVal; break;
             case 26: value = System.DateTime.FromBinary(*(long*)pVal); break;
             case 81: value = *(char*)pVal; break;
-            case 16:
-            case 18:
-            case 19:
-            case 21:
-            case 22:
-            case 23:
-            case 110:
-                value = ToString(GetStringBuffer((CWString*)pVal));
-                break;
             case 4130:
                 value = GetArrayToObject(*(CWLCommunArray**)pVal, pgcTypeVoulu, pstOperation);
                 break;
             default:
-                value = (*(CDotNetInstance**)pVal != null) ? GetGcObject(*(CDotNetInstance**)pVal) : null;
+                if (GetTypeNetFromTypeNatCustom(GetLevelType(pclNiveauPile)) == typeof(string))
+                {
+                    value = ToString(GetStringBuffer((CWString*)pVal));
+                }
+                else
+                {
+                    value = (*(CDotNetInstance**)pVal != null) ? GetGcObject(*(CDotNetInstance**)pVal) : null;
+                }
                 break;
             }
             if (pgcTypeVoulu != null && value != null && !pgcTypeVoulu.IsInstanceOfType(value))
