@@ -151,7 +151,9 @@ internal static unsafe class Program
 			Module1._atexit_helper(&First, pSize, pEnd, pBegin);
 			Module1._atexit_helper(&Second, pSize, pEnd, pBegin);
 		}
-		Module1._app_exit_callback();
+		// they run when the process exits, through the module's unload handling (ModuleUninitializer)
+		CrtImplementationDetails.LanguageSupport support;
+		Module1._ModuleUnloadDomainInstallThrow(Module1.InitializeLanguageSupport(&support));
 
 		// 3. then the VM ends
 		LiaisonInstance.TermVM();
