@@ -134,7 +134,7 @@ internal partial class Module1
             case 1: value = *(int*)pVal != 0; break;
             case 2: value = *(byte*)pVal; break;
             case 3: value = *(ushort*)pVal; break;
-            case 4: value = *(uint*)pVal; break;
+            case 4:
             case 14: value = *(uint*)pVal; break;
             case 5: value = *(ulong*)pVal; break;
             case 6: value = *(sbyte*)pVal; break;
