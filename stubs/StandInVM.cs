@@ -40,7 +40,7 @@ internal partial class Module1
         *(int*)((nint)p0 + 8) += 1;
     }
 
-    // prepares or finishes a call: clears its stack
+    // prepares or finishes a call: empties its stack; a level keeps its content, of its own type, until a push clears it
     internal static unsafe void bxd(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 8) = 0;
     internal static unsafe void bxe(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4) = 1;
     internal static unsafe int bwj(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4);

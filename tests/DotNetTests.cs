@@ -172,6 +172,10 @@ public unsafe class DotNetTests
 		Invoke(pStringBuilder, sb, "Append", "cd");
 		Assert.Equal("abcd", Invoke(pStringBuilder, sb, "ToString"));
 		Assert.Equal(8, Invoke(Module1.NewDotNetType(typeof(Math)), null, "Max", 3, 8));
+		// a string result where the last call left an int, then a by-reference string (out) written back where the number 7 was pushed
+		Assert.Equal("abcd", Invoke(Module1.NewDotNetType(typeof(string)), null, "Concat", "ab", "cd"));
+		Assert.Equal(true, Invoke(Module1.NewDotNetType(typeof(Dictionary<string, string>)), new Dictionary<string, string> { { "k", "v" } }, "TryGetValue", "k", 7));
+		Assert.Equal("v", Read((CSLevel*)((nint)Module1.GetStackTop(Module1.gpclAccesVM) - 32), null));
 		Assert.Equal(2, Invoke(Module1.NewDotNetType(typeof(Array)), null, "IndexOf", new[] { 5, 6, 7 }, 7));
 		Assert.Equal(new[] { "a", "b", "c" }, Invoke(Module1.NewDotNetType(typeof(string)), "a,b,c", "Split", new[] { ',' }));
 

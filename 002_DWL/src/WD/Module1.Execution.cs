@@ -370,8 +370,14 @@ internal partial class Module1
         return 1;
     }
 
+    // the level's old content is released as its own type says before the value replaces it
     private static unsafe void ExportValueWL(CSLevel* pclNiveau, object value, CXError* pclErreur)
     {
+        if (GetTypeNetFromTypeNatCustom(GetLevelType(pclNiveau)) == typeof(string))
+        {
+            CleanString((CWString*)pclNiveau);
+        }
+        *(int*)pclNiveau = 0;
         ushort eType = GetTypeFromObject(value, null, pclErreur, pclNiveau, (int*)((nint)pclNiveau + 28));
         ChangeType((CTypeCommun*)((nint)pclNiveau + 20), eType);
     }
