@@ -67,6 +67,9 @@ public unsafe class DotNetTests
 		Assert.Equal(42L, Read((CSLevel*)((nint)pclPile - tabValue.Length * 32), typeof(long)));
 		Assert.Equal(0, Module1.ConvertWLVarToNetObject(null, (CSLevel*)((nint)pclPile - (tabValue.Length - 4) * 32), typeof(int), m_pstOperation));
 		Assert.NotEqual("", Module1.GetErrorMessage(m_pclErreur));
+		// an array one of whose elements does not convert fails as a whole
+		object oArray = null;
+		Assert.Equal(0, Module1.ConvertWLVarToNetObject(&oArray, (CSLevel*)((nint)pclPile - 3 * 32), typeof(int[,]), m_pstOperation));
 	}
 
 	[Fact]

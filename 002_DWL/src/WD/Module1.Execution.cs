@@ -148,6 +148,10 @@ internal partial class Module1
             case 81: value = *(char*)pVal; break;
             case 4130:
                 value = GetArrayToObject(*(CWLCommunArray**)pVal, pgcTypeVoulu, pstOperation);
+                if (value == null)
+                {
+                    return 0;
+                }
                 break;
             default:
                 if (GetTypeNetFromTypeNatCustom(GetLevelType(pclNiveauPile)) == typeof(string))
