@@ -69,7 +69,7 @@ public unsafe class DotNetTests
 		Assert.NotEqual("", Module1.GetErrorMessage(m_pclErreur));
 		// an array one of whose elements does not convert fails as a whole
 		object oArray = null;
-		Assert.Equal(0, Module1.ConvertWLVarToNetObject(&oArray, (CSLevel*)((nint)pclPile - 3 * 32), typeof(int[,]), m_pstOperation));
+		Assert.Equal(0, Module1.ConvertWLVarToNetObject(&oArray, (CSLevel*)((nint)pclPile - (tabValue.Length - 7) * 32), typeof(int[,]), m_pstOperation));
 	}
 
 	[Fact]
