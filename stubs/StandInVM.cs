@@ -41,14 +41,14 @@ internal partial class Module1
     }
 
     // prepares or finishes a call: empties its stack; a level keeps its content, of its own type, until a push clears it
-    internal static unsafe void bxd(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 8) = 0;
-    internal static unsafe void bxe(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4) = 1;
-    internal static unsafe int bwj(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4);
-    internal static unsafe char* bwi(CAccesVM* pAccesVM) => PChar((CTString*)pAccesVM);
-    internal static unsafe int bxp(CAccesVM* pAccesVM, uint nContexte, uint nInstance) => 1;
-    internal static unsafe int cae(CAccesVM* pAccesVM, uint nObjet, uint nMethode) => RunProcedure(pAccesVM, "delegate " + nObjet + "." + nMethode);
-    internal static unsafe int caf(CAccesVM* pAccesVM, ulong qwIdObjet) => RunProcedure(pAccesVM, "global " + qwIdObjet);
-    internal static unsafe int bws(CAccesVM* pAccesVM, uint nContexte, ulong qwIdObjet, uint dwIdCode, int nOptions) => RunProcedure(pAccesVM, "static " + nContexte + "." + qwIdObjet + "." + dwIdCode);
+    internal static unsafe void ClearStack(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 8) = 0;
+    internal static unsafe void EndVM(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4) = 1;
+    internal static unsafe int IsVMEnded(CAccesVM* pAccesVM) => *(int*)((nint)pAccesVM + 4);
+    internal static unsafe char* GetVMErrorMessage(CAccesVM* pAccesVM) => PChar((CTString*)pAccesVM);
+    internal static unsafe int ReleaseInstance(CAccesVM* pAccesVM, uint nContexte, uint nInstance) => 1;
+    internal static unsafe int RunDelegateProcedure(CAccesVM* pAccesVM, uint nObjet, uint nMethode) => RunProcedure(pAccesVM, "delegate " + nObjet + "." + nMethode);
+    internal static unsafe int RunGlobalProcedure(CAccesVM* pAccesVM, ulong qwIdObjet) => RunProcedure(pAccesVM, "global " + qwIdObjet);
+    internal static unsafe int RunStaticMethod(CAccesVM* pAccesVM, uint nContexte, ulong qwIdObjet, uint dwIdCode, int nOptions) => RunProcedure(pAccesVM, "static " + nContexte + "." + qwIdObjet + "." + dwIdCode);
 
     // runs the procedure with the parameters pushed since the call was prepared; its result replaces them on the stack
     private static unsafe int RunProcedure(CAccesVM* pAccesVM, string sProcedure)
@@ -56,7 +56,7 @@ internal partial class Module1
         object oRetour;
         try
         {
-            if (bwj(pAccesVM) != 0)
+            if (IsVMEnded(pAccesVM) != 0)
             {
                 throw new System.InvalidOperationException("The WL VM has ended: " + sProcedure + " can't run.");
             }
@@ -82,7 +82,7 @@ internal partial class Module1
             }
             return 0;
         }
-        bxd(pAccesVM);
+        ClearStack(pAccesVM);
         PushType(pAccesVM, 0);
         CSLevel* pclNiveau = (CSLevel*)((nint)GetStackTop(pAccesVM) - 32);
         if (oRetour == null)

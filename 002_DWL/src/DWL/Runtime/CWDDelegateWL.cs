@@ -32,7 +32,7 @@ namespace WLangage.Runtime
 		protected unsafe Object ExecuteDelegate(Type pType)
 		{
 			Object _oRetour = null;
-			if (Module1.cae(Module1.gpclAccesVM, (uint)m_nObjectID.ToInt32(), (uint)m_nMethodID.ToInt32()) == 0)
+			if (Module1.RunDelegateProcedure(Module1.gpclAccesVM, (uint)m_nObjectID.ToInt32(), (uint)m_nMethodID.ToInt32()) == 0)
 			{
 				LiaisonInstance.xThrowVMError();
 			}

@@ -18,7 +18,7 @@ namespace WLangage.Runtime
 		public static unsafe object Execute(ulong qwIdObjet, Type pType)
 		{
 			object oRetour = null;
-			if( Module1.caf( Module1.gpclAccesVM, qwIdObjet ) == 0 )
+			if( Module1.RunGlobalProcedure( Module1.gpclAccesVM, qwIdObjet ) == 0 )
 			{
 				LiaisonInstance.xThrowVMError();
 			}

@@ -51,7 +51,7 @@ namespace WLangage.Runtime
 
 		public static unsafe void AppelMethodeStatique( int nIdentifiantContexte, ulong qwIdObjet, uint dwIdCode, int nOptions )
 		{
-			if( Module1.bws( Module1.gpclAccesVM, (uint)nIdentifiantContexte, qwIdObjet, dwIdCode, nOptions ) == 0 )
+			if( Module1.RunStaticMethod( Module1.gpclAccesVM, (uint)nIdentifiantContexte, qwIdObjet, dwIdCode, nOptions ) == 0 )
 			{
 				LiaisonInstance.xThrowVMError();
 			}
@@ -67,7 +67,7 @@ namespace WLangage.Runtime
 
 		public static unsafe void xThrowVMError()
 		{
-			char* pszMessage = Module1.bwi( Module1.gpclAccesVM );
+			char* pszMessage = Module1.GetVMErrorMessage( Module1.gpclAccesVM );
 			// ReSharper disable once ReturnValueOfPureMethodIsNotUsed
 			Module1.ThrowException( pszMessage );
 		}
@@ -75,19 +75,19 @@ namespace WLangage.Runtime
 
 		public static unsafe void TermVM()
 		{
-			Module1.bxe(Module1.gpclAccesVM );
+			Module1.EndVM(Module1.gpclAccesVM );
 		}
 
 
 		public static unsafe void PrepareAppel()
 		{
-			Module1.bxd( Module1.gpclAccesVM );
+			Module1.ClearStack( Module1.gpclAccesVM );
 		}
 
 
 		public static unsafe void TermineAppel()
 		{
-			Module1.bxd( Module1.gpclAccesVM );
+			Module1.ClearStack( Module1.gpclAccesVM );
 		}
 
 
@@ -120,10 +120,10 @@ namespace WLangage.Runtime
 		{
 			if( Module1.gpclAccesVM != null )
 			{
-				if( Module1.bwj( Module1.gpclAccesVM ) == 0 )
+				if( Module1.IsVMEnded( Module1.gpclAccesVM ) == 0 )
 				{
 					// ReSharper disable once ReturnValueOfPureMethodIsNotUsed
-					Module1.bxp( Module1.gpclAccesVM, (uint)m_nIdentifiantContexte, (uint)m_nInstanceWL );
+					Module1.ReleaseInstance( Module1.gpclAccesVM, (uint)m_nIdentifiantContexte, (uint)m_nInstanceWL );
 				}
 			}
 		}
