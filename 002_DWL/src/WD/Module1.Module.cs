@@ -45,7 +45,7 @@ internal partial class Module1
         FreeAccesVM(null, System.EventArgs.Empty);
     }
 
-    internal static void ays(uint nErreur)
+    internal static void ThrowException(uint nErreur)
     {
         throw new System.InvalidOperationException("WL error " + nErreur + ".");
     }
