@@ -106,7 +106,7 @@ internal partial class Module1
             ushort eType = GetTypeFromObject(pArray.GetValue(gctabDimPosNet), piVM, pclError, pclElement, (int*)((nint)pclElement + 28));
             ChangeType((CTypeCommun*)((nint)pclElement + 20), eType);
         }
-        while (Increment2(nDimNbr, tabDimPosWL, gctabDimPosNet, tabDimStart, tabDimStop) != 0);
+        while (Increment(nDimNbr, tabDimPosWL, gctabDimPosNet, tabDimStart, tabDimStop) != 0);
         return pclTableau;
     }
 
@@ -209,7 +209,7 @@ internal partial class Module1
             }
             array.SetValue(element, gctabDimPosNet);
         }
-        while (Increment2(nDimNbr, tabDimPosWL, gctabDimPosNet, tabDimStart, tabDimStop) != 0);
+        while (Increment(nDimNbr, tabDimPosWL, gctabDimPosNet, tabDimStart, tabDimStop) != 0);
         return array;
     }
 

@@ -969,17 +969,17 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int Increment2(int nDimNbr, int* tabDimPosWL, int[] gctabDimPosNet, int* tabDimStart, int* tabDimStop)
+    internal static unsafe int Increment(int nDimNbr, int* tabDimPosWL, int[] gctabDimPosNet, int* tabDimStart, int* tabDimStop)
     {
         bool flag = false;
         for (int num = 0; num < nDimNbr && !flag; num++)
         {
             gctabDimPosNet[num] = gctabDimPosNet[num] + 1;
-            *(int*)((nint)tabDimPosWL + num * 4) = *(int*)((nint)tabDimPosWL + num * 4) + 1;
-            if (gctabDimPosNet[num] > *(int*)((nint)tabDimStop + num * 4))
+            tabDimPosWL[num] = tabDimPosWL[num] + 1;
+            if (gctabDimPosNet[num] > tabDimStop[num])
             {
-                gctabDimPosNet[num] = *(int*)((nint)tabDimStart + num * 4);
-                *(int*)((nint)tabDimPosWL + num * 4) = 1;
+                gctabDimPosNet[num] = tabDimStart[num];
+                tabDimPosWL[num] = 1;
             }
             else
             {
