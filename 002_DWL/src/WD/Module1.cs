@@ -924,23 +924,17 @@ internal partial class Module1
 
     internal static unsafe void ThrowException(char* pszErrorMsg)
     {
-        string text = null;
-        text = ToString(pszErrorMsg);
-        throw new System.Exception(text);
+        throw new System.Exception(ToString(pszErrorMsg));
     }
 
     internal static unsafe void SetFolderWdTrmNetCAssembly(System.Reflection.Assembly pCallingAssembly, CTString* clstrPath)
     {
-        string location = null;
-        location = pCallingAssembly.Location;
-        FromLPWSTRAssume(clstrPath, location);
+        FromLPWSTRAssume(clstrPath, pCallingAssembly.Location);
     }
 
     internal static unsafe void SetExceptionMessage(CTString* cszMessage, System.Exception pEx)
     {
-        string text = null;
-        text = pEx.ToString();
-        FromLPWSTRAssume(cszMessage, text);
+        FromLPWSTRAssume(cszMessage, pEx.ToString());
     }
 
     internal static unsafe void SetExceptionMessageFullException(CTString* cszMessage, System.Exception pEx)
@@ -1066,7 +1060,7 @@ internal partial class Module1
         else
         {
             field = pNetType.GetField("m_LiaisonInstance", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            if (field != (System.Reflection.FieldInfo)null)
+            if (field != null)
             {
                 result = 37;
             }
@@ -1166,7 +1160,6 @@ internal partial class Module1
     internal static unsafe ushort GetTypeFromObject(object pObject, IVMExterne* piVM, CXError* pclError, void* pVal, int* pbSpecial)
     {
         System.Type type = null;
-        type = null;
         if (pObject != null)
         {
             type = pObject.GetType();
@@ -1177,9 +1170,7 @@ internal partial class Module1
 
     internal static System.Array GetArray(object pNetObject)
     {
-        System.Array array = null;
-        array = pNetObject as System.Array;
-        System.Array result = array;
+        System.Array result = pNetObject as System.Array;
         return result;
     }
 
@@ -1340,7 +1331,7 @@ internal partial class Module1
 
     internal static unsafe int DotNetAssemblyCheckClass(CDotNetAssembly* pAssembly, char* pszTypeName)
     {
-        int result = ((DotNetAssemblyGetType(pAssembly, pszTypeName) != (System.Type)null) ? 1 : 0);
+        int result = ((DotNetAssemblyGetType(pAssembly, pszTypeName) != null) ? 1 : 0);
         return result;
     }
 
@@ -1800,9 +1791,7 @@ internal partial class Module1
 
     internal static unsafe int InitializeDotNetFinder(CDotNetFinder* pFinder, char* pszDir)
     {
-        string path = null;
-        path = ToString(pszDir);
-        Initialize(pFinder, path, false, true);
+        Initialize(pFinder, ToString(pszDir), false, true);
         int result = 1;
         return result;
     }
@@ -2667,8 +2656,7 @@ internal partial class Module1
 
     internal static unsafe int GetMethodCount(CDotNetType* pType)
     {
-        System.Reflection.MethodInfo[] methodsInfo = null;
-        methodsInfo = DotNetTypeGetMethodsInfo((CDotNetType*)((nint)pType - 8));
+        System.Reflection.MethodInfo[] methodsInfo = DotNetTypeGetMethodsInfo((CDotNetType*)((nint)pType - 8));
         int result = methodsInfo.Length;
         return result;
     }
@@ -2705,9 +2693,8 @@ internal partial class Module1
 
     internal static unsafe System.Reflection.MethodInfo GetMethodFromDescription(CDotNetType* pType, STMethodeDotNet* pstMethode, System.Type[] tabTypeParametre, STOperationDotNet* pstOperation)
     {
-        System.Reflection.MethodInfo methodInfo = null;
-        methodInfo = GetMethodByGenericName(pType, pstMethode, tabTypeParametre, pstOperation);
-        System.Reflection.MethodInfo result = ((methodInfo != (System.Reflection.MethodInfo)null) ? methodInfo : GetMethodByName(pType, *(char**)((nint)pstMethode + 20), (System.Type[])null, tabTypeParametre, *(int*)((nint)pstMethode + 8), pstOperation));
+        System.Reflection.MethodInfo methodInfo = GetMethodByGenericName(pType, pstMethode, tabTypeParametre, pstOperation);
+        System.Reflection.MethodInfo result = ((methodInfo != null) ? methodInfo : GetMethodByName(pType, *(char**)((nint)pstMethode + 20), (System.Type[])null, tabTypeParametre, *(int*)((nint)pstMethode + 8), pstOperation));
         return result;
     }
 
@@ -2721,11 +2708,11 @@ internal partial class Module1
             switch (num2)
             {
             case 0:
-                return (int)((nint)ptr - (nint)pszType >> 1);
+                return (int)(ptr - pszType);
             case 44:
                 if (num == 0)
                 {
-                    return (int)((nint)ptr - (nint)pszType >> 1);
+                    return (int)(ptr - pszType);
                 }
                 break;
             case 91:
@@ -2735,7 +2722,7 @@ internal partial class Module1
                 num = num - 1;
                 break;
             }
-            ptr = (char*)((nint)ptr + 2);
+            ptr++;
         }
     }
 
@@ -2760,12 +2747,12 @@ internal partial class Module1
                     break;
                 }
                 num = num + 1;
-                ptr = (char*)((nint)ptr + num2 * 2);
+                ptr += num2;
                 if (*(ushort*)ptr == 0)
                 {
                     break;
                 }
-                ptr = (char*)((nint)ptr + 2);
+                ptr++;
             }
             result = GetTypeGenericParameterTab(pType, num, pszParametreGenerique, pclErreur);
         }
@@ -2778,22 +2765,17 @@ internal partial class Module1
 
     internal static unsafe System.Reflection.MethodInfo GetMethodByName(CDotNetType* pcsld, char* pszNomMethode, char* pszParametreGenerique, CSLevel* pclPile, int nNbParamPile, STOperationDotNet* pstOperationDotNet)
     {
-        System.Type[] array = null;
-        System.Type[] array2 = null;
-        array = null;
-        array2 = ConvertWLangageTypeToNetTypeCustom(pcsld, pclPile, nNbParamPile, pstOperationDotNet);
-        array = ParseTypeGenericParameterTab(pcsld, pszParametreGenerique, *(CXError**)((nint)pstOperationDotNet + 8));
-        System.Reflection.MethodInfo result = GetMethodByName(pcsld, pszNomMethode, array, array2, nNbParamPile, pstOperationDotNet);
+        System.Type[] tabParametre = ConvertWLangageTypeToNetTypeCustom(pcsld, pclPile, nNbParamPile, pstOperationDotNet);
+        System.Type[] tabGeneric = ParseTypeGenericParameterTab(pcsld, pszParametreGenerique, *(CXError**)((nint)pstOperationDotNet + 8));
+        System.Reflection.MethodInfo result = GetMethodByName(pcsld, pszNomMethode, tabGeneric, tabParametre, nNbParamPile, pstOperationDotNet);
         return result;
     }
 
     internal static unsafe object CreateInstance(CDotNetType* pType, System.Reflection.ConstructorInfo pclConstructorInfo, CSLevel* pclPile, int nNbParamPile, STOperationDotNet* pstOperation)
     {
-        object[] parameters = null;
         object result;
-        System.Reflection.ParameterInfo[] parameterInfos = null;
-        parameterInfos = pclConstructorInfo.GetParameters();
-        parameters = ConvertWLVarToNetVar(pclPile, nNbParamPile, parameterInfos, pstOperation);
+        System.Reflection.ParameterInfo[] parameterInfos = pclConstructorInfo.GetParameters();
+        object[] parameters = ConvertWLVarToNetVar(pclPile, nNbParamPile, parameterInfos, pstOperation);
         if (nNbParamPile > 0 && parameters == null)
         {
             result = null;
@@ -2807,10 +2789,9 @@ internal partial class Module1
 
     internal static unsafe object CreateInstance(CDotNetType* pType, CSLevel* pclPile, int nNbParamPile, STOperationDotNet* pstOperation)
     {
-        System.Reflection.ConstructorInfo constructorInfo = null;
-        constructorInfo = GetConstructorByParameters(pType, pclPile, nNbParamPile, pstOperation);
+        System.Reflection.ConstructorInfo constructorInfo = GetConstructorByParameters(pType, pclPile, nNbParamPile, pstOperation);
         object result;
-        if (constructorInfo == (System.Reflection.ConstructorInfo)null)
+        if (constructorInfo == null)
         {
             result = null;
         }
@@ -2847,7 +2828,7 @@ internal partial class Module1
         for (int num = 0; num < nNbVar; num++)
         {
             type = GetNetTypeFromLevel(pType, (CSLevel*)((nint)pclPile - (nNbVar - num) * 32), pstOperation);
-            if (type == (System.Type)null)
+            if (type == null)
             {
                 return null;
             }
@@ -3349,7 +3330,7 @@ internal partial class Module1
             {
                 _HandleModuleUnloadExceptions(support, null);
             }
-            ThrowModuleLoadException(GetExceptionMessage((GcRootString*)support), (System.Exception)null);
+            ThrowModuleLoadException(GetExceptionMessage((GcRootString*)support), null);
         }
     }
 
