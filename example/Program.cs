@@ -9,17 +9,17 @@ internal static unsafe class Program
 {
 	private static void Main()
 	{
-		// 5. module start: the first use of the runtime opens the VM access
+		// module start: the first use of the runtime opens the VM access
 		GlobalProcedure.Prepare();
-		Console.WriteLine("5. VM access open: " + (Module1.gpclAccesVM != null));
+		Console.WriteLine("VM access open: " + (Module1.gpclAccesVM != null));
 
-		// 1. a WL procedure handles FileSystemWatcher.Created
+		// a WL procedure handles FileSystemWatcher.Created
 		string sFolder = Path.Combine(Path.GetTempPath(), "wl-example-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(sFolder);
 		int nCreated = 0;
 		Module1.DeclareDelegateProcedure(1, 2, tabParam =>
 		{
-			Console.WriteLine("1. WL procedure: " + tabParam[0].GetType().Name + " raised Created for " + ((FileSystemEventArgs)tabParam[1]).Name);
+			Console.WriteLine("WL procedure: " + tabParam[0].GetType().Name + " raised Created for " + ((FileSystemEventArgs)tabParam[1]).Name);
 			Interlocked.Increment(ref nCreated);
 			return null;
 		});
@@ -37,61 +37,61 @@ internal static unsafe class Program
 		}
 		Directory.Delete(sFolder, true);
 
-		// 2. .NET calls a WL global procedure
+		// .NET calls a WL global procedure
 		Module1.DeclareGlobalProcedure(10, tabParam => (int)tabParam[0] + (int)tabParam[1]);
 		GlobalProcedure.Prepare();
 		GlobalProcedure.AddParam(2);
 		GlobalProcedure.AddParam(40);
-		Console.WriteLine("2. global procedure 2 + 40 = " + GlobalProcedure.Execute(10, typeof(int)));
+		Console.WriteLine("global procedure 2 + 40 = " + GlobalProcedure.Execute(10, typeof(int)));
 
-		// 3. .NET calls a WL static method, then ends the VM
+		// .NET calls a WL static method, then ends the VM
 		Module1.DeclareStaticMethod(1, 20, 3, tabParam => "Hello " + tabParam[0]);
 		LiaisonInstance.PrepareAppel();
 		LiaisonInstance.AddParam("WL");
 		LiaisonInstance.AppelMethodeStatique(1, 20, 3, 0);
-		Console.WriteLine("3. static method: " + LiaisonInstance.pGetReturnedValue(typeof(string)));
+		Console.WriteLine("static method: " + LiaisonInstance.pGetReturnedValue(typeof(string)));
 		LiaisonInstance.TermineAppel();
 
-		// 4. WL object base
+		// WL object base
 		try
 		{
 			new WDClasse().getInt();
 		}
 		catch (Exception ex)
 		{
-			Console.WriteLine("4. WDClasse.getInt: " + ex.Message + " type " + new WDClasse().eGetTypeWL());
+			Console.WriteLine("WDClasse.getInt: " + ex.Message + " type " + new WDClasse().eGetTypeWL());
 		}
 
-		// 6. module-load exceptions
+		// module-load exceptions
 		try
 		{
 			Module1.ThrowExceptionsForSecondFailure(new Exception("primary"), new Exception("nested"));
 		}
 		catch (Exception ex)
 		{
-			Console.WriteLine("6. " + ex.GetType().Name + " shows nested: " + ex.ToString().Contains("nested"));
+			Console.WriteLine(ex.GetType().Name + " shows nested: " + ex.ToString().Contains("nested"));
 		}
 
-		// 7. type mapping
-		Console.WriteLine("7. int -> WL " + Module1.GetTypeNatCustomFromTypeNet(typeof(int), 0) + " -> " + Module1.GetTypeNetFromTypeNatCustom(Module1.GetTypeNatCustomFromTypeNet(typeof(int), 0)));
+		// type mapping
+		Console.WriteLine("int -> WL " + Module1.GetTypeNatCustomFromTypeNet(typeof(int), 0) + " -> " + Module1.GetTypeNetFromTypeNatCustom(Module1.GetTypeNatCustomFromTypeNet(typeof(int), 0)));
 
-		// 8. WL loads a .NET assembly
+		// WL loads a .NET assembly
 		CXError* pclErreur = Module1.NewError();
 		CDotNetLoader* pLoader = Module1.NewDotNetLoader();
 		string sWL = typeof(WL.CWLDelegate_void_FileSystemEventHandler_object_System_IO_FileSystemEventArgs).Assembly.Location;
 		fixed (char* pszWL = sWL)
 		{
 			CDotNetAssembly* pAssembly = (CDotNetAssembly*)Module1.CDotNetLoader_LoadAssemblyFromFile(pLoader, pszWL, pclErreur);
-			Console.WriteLine("8. loaded " + Module1.ToString(Module1.DotNetAssemblyFullName(pAssembly)) + ", runtime " + Module1.ToString(Module1.DotNetAssemblyImageRuntimeVersion(pAssembly)) + ", count " + Module1.DotNetLoaderGetAssemblyCount(pLoader));
+			Console.WriteLine("loaded " + Module1.ToString(Module1.DotNetAssemblyFullName(pAssembly)) + ", runtime " + Module1.ToString(Module1.DotNetAssemblyImageRuntimeVersion(pAssembly)) + ", count " + Module1.DotNetLoaderGetAssemblyCount(pLoader));
 		}
 		fixed (char* pszMissing = "missing.dll")
 		{
 			Module1.CDotNetLoader_LoadAssemblyFromFile(pLoader, pszMissing, pclErreur);
-			Console.WriteLine("8. missing file: " + Module1.GetErrorMessage(pclErreur));
+			Console.WriteLine("missing file: " + Module1.GetErrorMessage(pclErreur));
 		}
 		Module1.FreeCDotNetLoader(pLoader);
 
-		// 9. WL lists the assemblies of a folder
+		// WL lists the assemblies of a folder
 		CDotNetFinder* pFinder = Module1.NewDotNetFinder();
 		fixed (char* pszDir = Path.GetDirectoryName(sWL))
 		{
@@ -99,16 +99,16 @@ internal static unsafe class Program
 		}
 		for (int i = 0; i < Module1.DotNetFinderGetAssemblyCount(pFinder); i++)
 		{
-			Console.WriteLine("9. " + Module1.ToString(Module1.DotNetFinderGetAssemblyFullName(pFinder, i)) + " major " + Module1.DotNetFinderGetAssemblyType(pFinder, i, 0));
+			Console.WriteLine("found " + Module1.ToString(Module1.DotNetFinderGetAssemblyFullName(pFinder, i)) + " major " + Module1.DotNetFinderGetAssemblyType(pFinder, i, 0));
 		}
 		Module1.DotNetFinderClean(pFinder);
 
-		// 10. WL describes a .NET type
+		// WL describes a .NET type
 		CDotNetType* pType = Module1.NewDotNetType(typeof(System.Collections.Generic.Dictionary<,>));
 		CDotNetType* piType = (CDotNetType*)((nint)pType + 8);
-		Console.WriteLine("10. " + Module1.ToString(Module1.GetFullName(piType)) + " in " + Module1.ToString(Module1.GetNamespace(piType)) + ": " + Module1.GetGenericArgumentCount(piType) + " generic arguments, " + Module1.GetMethodCount(piType) + " methods");
+		Console.WriteLine(Module1.ToString(Module1.GetFullName(piType)) + " in " + Module1.ToString(Module1.GetNamespace(piType)) + ": " + Module1.GetGenericArgumentCount(piType) + " generic arguments, " + Module1.GetMethodCount(piType) + " methods");
 
-		// 11. WL creates a StringBuilder and calls its methods
+		// WL creates a StringBuilder and calls its methods
 		STOperationDotNet* pstOperation = Module1.NewOperation(pclErreur);
 		CDotNetType* pStringBuilder = Module1.NewDotNetType(typeof(StringBuilder));
 		LiaisonInstance.PrepareAppel();
@@ -126,23 +126,23 @@ internal static unsafe class Program
 			Module1.InvokeStaticMethod(null, pszToString, null, Module1.GetMethodByName(pStringBuilder, pszToString, null, pclPile, 0, pstOperation), sb, pclPile, 0, 1, pstOperation);
 			object oResult = null;
 			Module1.ConvertWLVarToNetObject(&oResult, pclPile, null, null);
-			Console.WriteLine("11. StringBuilder(\"ab\").Append(\"cd\").ToString() = " + oResult + " (exported at the stack top)");
+			Console.WriteLine("StringBuilder(\"ab\").Append(\"cd\").ToString() = " + oResult + " (exported at the stack top)");
 		}
 
-		// 12. operators on .NET objects
+		// operators on .NET objects
 		IDotNetInstance* pi1 = Module1.CreateDotNetInstance(TimeSpan.FromHours(1));
 		IDotNetInstance* pi2 = Module1.CreateDotNetInstance(TimeSpan.FromHours(2));
 		IDotNetInstance* piSum = Module1.DotNetExecutionNetInstanceOperatorPlus(null, pi1, pi2, pstOperation);
-		Console.WriteLine("12. 1h + 2h = " + Module1.GetGcObject((CDotNetInstance*)piSum) + ", compare(1h, 2h) = " + Module1.DotNetExecutionNetInstanceCompare(null, pi1, pi2));
+		Console.WriteLine("1h + 2h = " + Module1.GetGcObject((CDotNetInstance*)piSum) + ", compare(1h, 2h) = " + Module1.DotNetExecutionNetInstanceCompare(null, pi1, pi2));
 
-		// 13. exceptions and streams
+		// exceptions and streams
 		CDotNetStream* pStream = Module1.NewDotNetStream(new MemoryStream(new byte[10]));
 		Module1.DotNetManagerSeek(pStream, 4, IXStream.eSEEK.eSET);
-		Console.WriteLine("13. stream position " + Module1.DotNetStreamGetPosition(pStream) + " of " + Module1.DotNetStreamGetSize(pStream));
+		Console.WriteLine("stream position " + Module1.DotNetStreamGetPosition(pStream) + " of " + Module1.DotNetStreamGetSize(pStream));
 		CDotNetException* pException = Module1.NewDotNetException(new Exception("outer", new Exception("inner")));
-		Console.WriteLine("13. inner exception: " + ((Exception)Module1.GetGcObject((CDotNetInstance*)Module1.DotNetExceptionGetExceptionInner(pException))).Message);
+		Console.WriteLine("inner exception: " + ((Exception)Module1.GetGcObject((CDotNetInstance*)Module1.DotNetExceptionGetExceptionInner(pException))).Message);
 
-		// 14. module exit functions
+		// module exit functions
 		Module1._initatexit_app_domain();
 		fixed (uint* pSize = &Module1.__exit_list_size_app_domain)
 		fixed (void*** pEnd = &Module1.__onexitend_app_domain)
@@ -155,7 +155,7 @@ internal static unsafe class Program
 		CrtImplementationDetails.LanguageSupport support;
 		Module1._ModuleUnloadDomainInstallThrow(Module1.InitializeLanguageSupport(&support));
 
-		// 3. then the VM ends
+		// then the VM ends
 		LiaisonInstance.TermVM();
 		try
 		{
@@ -163,10 +163,10 @@ internal static unsafe class Program
 		}
 		catch (Exception ex)
 		{
-			Console.WriteLine("3. after TermVM: " + ex.Message);
+			Console.WriteLine("after TermVM: " + ex.Message);
 		}
 	}
 
-	private static void First() => Console.WriteLine("14. exit function registered first runs last");
-	private static void Second() => Console.WriteLine("14. exit function registered last runs first");
+	private static void First() => Console.WriteLine("exit function registered first runs last");
+	private static void Second() => Console.WriteLine("exit function registered last runs first");
 }

@@ -1,4 +1,4 @@
-// Jobs 7 to 14: what the WL VM does with .NET through Module1: types, assemblies, members, instances, operators, exceptions, streams, exit lists.
+// What the WL VM does with .NET through Module1: types, assemblies, members, instances, operators, exceptions, streams, exit lists.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 1 to 6: WL procedures called from .NET, the WL object base, the module's start and its load exceptions.
+// WL procedures called from .NET, the WL object base, the module's start and its load exceptions.
 using System;
 using System.IO;
 using System.Linq;
