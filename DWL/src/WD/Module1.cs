@@ -1220,15 +1220,9 @@ internal partial class Module1
 
     internal static unsafe void FreeAccesVM(object sender, System.EventArgs e)
     {
-        CAccesVM* ptr = gpclAccesVM;
-        void* ptr2;
-        if (ptr != null)
+        if (gpclAccesVM != null)
         {
-            ptr2 = DeleteAccesVM(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteAccesVM(gpclAccesVM, 1u);
         }
         gpclAccesVM = null;
     }
@@ -1251,15 +1245,9 @@ internal partial class Module1
 
     internal static unsafe void FreeCDotNetAssembly(CDotNetAssembly* pAssembly)
     {
-        CDotNetAssembly* ptr = pAssembly;
-        void* ptr2;
-        if (ptr != null)
+        if (pAssembly != null)
         {
-            ptr2 = DeleteCDotNetAssembly(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteCDotNetAssembly(pAssembly, 1u);
         }
     }
 
@@ -1437,15 +1425,9 @@ internal partial class Module1
 
     internal static unsafe void FreeConstructor(CDotNetConstructor* pConstructor)
     {
-        CDotNetConstructor* ptr = pConstructor;
-        void* ptr2;
-        if (ptr != null)
+        if (pConstructor != null)
         {
-            ptr2 = DeleteConstructor(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteConstructor(pConstructor, 1u);
         }
     }
 
@@ -1619,15 +1601,9 @@ internal partial class Module1
 
     internal static unsafe void FreeField(CDotNetField* pField)
     {
-        CDotNetField* ptr = pField;
-        void* ptr2;
-        if (ptr != null)
+        if (pField != null)
         {
-            ptr2 = DeleteField(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteField(pField, 1u);
         }
     }
 
@@ -1760,14 +1736,9 @@ internal partial class Module1
         for (int num = 0; num < GetNbrElem((CTableauDeBuffer*)((nint)pFinder + 4)); num++)
         {
             CDotNetFinder.CAssemblyInfo* item = *GetAssemblyInfoItem((AssemblyInfoMap*)((nint)pFinder + 4), num);
-            void* ptr;
             if (item != null)
             {
-                ptr = DotNetAssemblyInfoDelete(item, 1u);
-            }
-            else
-            {
-                ptr = null;
+                DotNetAssemblyInfoDelete(item, 1u);
             }
         }
         RemoveAll((CTableauDeBuffer*)((nint)pFinder + 4));
@@ -1859,14 +1830,9 @@ internal partial class Module1
         for (int num = 0; num < nameCount; num++)
         {
             CDotNetLoader.STNomAssemblage* item = *GetAssemblyNameItem((AssemblyNameMap*)((nint)pLoader + 32), num);
-            void* ptr;
             if (item != null)
             {
-                ptr = DotNetAssemblyNameDelete(item, 1u);
-            }
-            else
-            {
-                ptr = null;
+                DotNetAssemblyNameDelete(item, 1u);
             }
         }
         GetNbrElem((CTableauDeBuffer*)((nint)pLoader + 32));
@@ -1874,14 +1840,9 @@ internal partial class Module1
         for (int num2 = 0; num2 < assemblyCount; num2++)
         {
             CDotNetAssembly* item2 = *GetAssemblyItem((AssemblyMap*)((nint)pLoader + 4), num2);
-            void* ptr2;
             if (item2 != null)
             {
-                ptr2 = DeleteCDotNetAssembly(item2, 1u);
-            }
-            else
-            {
-                ptr2 = null;
+                DeleteCDotNetAssembly(item2, 1u);
             }
         }
         RemoveAll((CTableauDeBuffer*)((nint)pLoader + 4));
@@ -1998,15 +1959,9 @@ internal partial class Module1
 
     internal static unsafe void FreeMethod(CDotNetMethod* pMethod)
     {
-        CDotNetMethod* ptr = pMethod;
-        void* ptr2;
-        if (ptr != null)
+        if (pMethod != null)
         {
-            ptr2 = DeleteMethod(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteMethod(pMethod, 1u);
         }
     }
 
@@ -2248,15 +2203,9 @@ internal partial class Module1
 
     internal static unsafe void FreeModule(CDotNetModule* pModule)
     {
-        CDotNetModule* ptr = pModule;
-        void* ptr2;
-        if (ptr != null)
+        if (pModule != null)
         {
-            ptr2 = DeleteModule(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteModule(pModule, 1u);
         }
     }
 
@@ -2324,15 +2273,9 @@ internal partial class Module1
 
     internal static unsafe void FreeParameter(CDotNetParameter* pParameter)
     {
-        CDotNetParameter* ptr = pParameter;
-        void* ptr2;
-        if (ptr != null)
+        if (pParameter != null)
         {
-            ptr2 = DeleteParameter(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteParameter(pParameter, 1u);
         }
     }
 
@@ -2390,15 +2333,9 @@ internal partial class Module1
 
     internal static unsafe void FreeProperty(CDotNetProperty* pProperty)
     {
-        CDotNetProperty* ptr = pProperty;
-        void* ptr2;
-        if (ptr != null)
+        if (pProperty != null)
         {
-            ptr2 = DeleteProperty(ptr, 1u);
-        }
-        else
-        {
-            ptr2 = null;
+            DeleteProperty(pProperty, 1u);
         }
     }
 
