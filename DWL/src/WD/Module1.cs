@@ -2088,32 +2088,32 @@ internal partial class Module1
 
     internal static unsafe IDotNetInstance* DotNetExceptionGetExceptionInner(CDotNetException* pException)
     {
-        System.Exception value = ((GetArrayFromObject((GcRootException*)((nint)pException - 8 + 16)).InnerException != null) ? GetArrayFromObject((GcRootException*)((nint)pException - 8 + 16)).InnerException : GetArrayObject((GcRootException*)((nint)pException - 8 + 16)));
+        System.Exception value = ((GetException((GcRootException*)((nint)pException - 8 + 16)).InnerException != null) ? GetException((GcRootException*)((nint)pException - 8 + 16)).InnerException : GetExceptionObject((GcRootException*)((nint)pException - 8 + 16)));
         IDotNetInstance* result = CreateDotNetInstance(value);
         return result;
     }
 
     internal static unsafe IDotNetInstance* DotNetExceptionGetException(CDotNetException* pException)
     {
-        IDotNetInstance* result = CreateDotNetInstance(GetArrayObject((GcRootException*)((nint)pException - 8 + 16)));
+        IDotNetInstance* result = CreateDotNetInstance(GetExceptionObject((GcRootException*)((nint)pException - 8 + 16)));
         return result;
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Exception GetArrayFromObject(GcRootException* hGcExceptionArray)
+    internal static unsafe System.Exception GetException(GcRootException* hGcException)
     {
         System.Exception result;
-        System.IntPtr handle = new System.IntPtr(*(int*)hGcExceptionArray);
+        System.IntPtr handle = new System.IntPtr(*(int*)hGcException);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)handle;
         result = (System.Exception)gCHandle.Target;
         return result;
     }
 
     [System.Security.SecuritySafeCritical]
-    internal static unsafe System.Exception GetArrayObject(GcRootException* hGcExceptionArray)
+    internal static unsafe System.Exception GetExceptionObject(GcRootException* hGcException)
     {
         System.Exception result;
-        System.IntPtr handle = new System.IntPtr(*(int*)hGcExceptionArray);
+        System.IntPtr handle = new System.IntPtr(*(int*)hGcException);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)handle;
         result = (System.Exception)gCHandle.Target;
         return result;
@@ -2121,33 +2121,33 @@ internal partial class Module1
 
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe GcRootException* SetObject(GcRootException* hGcExceptionArray, System.Exception value)
+    internal static unsafe GcRootException* SetObject(GcRootException* hGcException, System.Exception value)
     {
         GcRootException* result;
-        System.IntPtr handle = new System.IntPtr(*(int*)hGcExceptionArray);
+        System.IntPtr handle = new System.IntPtr(*(int*)hGcException);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)handle;
         gCHandle.Target = value;
-        result = hGcExceptionArray;
+        result = hGcException;
         return result;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void FreeObject(GcRootException* hGcExceptionArray)
+    internal static unsafe void FreeObject(GcRootException* hGcException)
     {
-        System.IntPtr handle = new System.IntPtr(*(int*)hGcExceptionArray);
+        System.IntPtr handle = new System.IntPtr(*(int*)hGcException);
         System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)handle;
         gCHandle.Free();
-        *(int*)hGcExceptionArray = 0;
+        *(int*)hGcException = 0;
     }
 
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe GcRootException* CreateObject(GcRootException* hGcExceptionArray)
+    internal static unsafe GcRootException* CreateObject(GcRootException* hGcException)
     {
         System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(int*)hGcExceptionArray = (int)value.ToPointer();
-        return hGcExceptionArray;
+        *(int*)hGcException = (int)value.ToPointer();
+        return hGcException;
     }
 
     [System.Security.SecuritySafeCritical]
