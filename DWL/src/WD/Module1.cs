@@ -2979,7 +2979,7 @@ internal partial class Module1
                         }
                         catch (System.OutOfMemoryException)
                         {
-                            System.IntPtr block = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                            System.IntPtr block = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 16)));
                             end = (void**)((nint)block.ToPointer() - (nint)begin + (nint)end);
                             begin = (void**)block.ToPointer();
                             *__pexit_list_size = *__pexit_list_size + 4;
