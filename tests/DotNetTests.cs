@@ -81,6 +81,7 @@ public unsafe class DotNetTests
 		fixed (char* pszType = "WL.CWLDelegate_void_FileSystemEventHandler_object_System_IO_FileSystemEventArgs")
 		fixed (char* pszOther = "WL.NoSuchType")
 		fixed (char* pszMissing = "/nowhere/missing.dll")
+		fixed (char* pszEmpty = "")
 		{
 			foreach (IDotNetAssembly* piAssembly in new[] { Module1.CDotNetLoader_LoadAssemblyFromFile(pLoader, pszFile, m_pclErreur), Module1.CDotNetLoader_LoadAssemblyInfoFromFile(pLoader, pszFile, m_pclErreur), Module1.CDotNetLoader_LoadAssemblyBaseFromFile(pLoader, pszFile, m_pclErreur) })
 			{
@@ -95,6 +96,8 @@ public unsafe class DotNetTests
 			Assert.Equal(0, Module1.DotNetAssemblyCheckClass(pLoaded, pszOther));
 			Assert.Equal(wl.Location, Module1.ToString(Module1.DotNetLoaderGetAssemblyCodeBase((CDotNetAssembly*)Module1.DotNetLoaderGetAssembly(pLoader, 0))));
 			Assert.True(Module1.CDotNetLoader_LoadAssemblyFromFile(pLoader, pszMissing, m_pclErreur) == null);
+			Assert.NotEqual("", Module1.GetErrorMessage(m_pclErreur));
+			Assert.True(Module1.CDotNetLoader_LoadAssemblyFromFile(pLoader, pszEmpty, m_pclErreur) == null);
 			Assert.NotEqual("", Module1.GetErrorMessage(m_pclErreur));
 		}
 		Module1.FreeCDotNetLoader(pLoader);

@@ -20,9 +20,10 @@ internal partial class Module1
     private static unsafe CDotNetAssembly* LoadAssemblyInternal(CDotNetLoader* pLoader, char* pszFileName, CXError* pclErreur, System.Func<string, System.Reflection.Assembly> pLoad)
     {
         System.Reflection.Assembly assembly;
-        string path = System.IO.Path.GetFullPath(ToString(pszFileName));
+        string path;
         try
         {
+            path = System.IO.Path.GetFullPath(ToString(pszFileName));
             assembly = pLoad(path);
         }
         catch (System.Exception ex)
