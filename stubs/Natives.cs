@@ -167,6 +167,7 @@ internal partial class Module1
         return (CWLCommunArray*)p;
     }
 
+    internal static unsafe void FreeArray(CWLCommunArray* pclTableau) => delete(pclTableau, (uint)(48 + GetArraySize(pclTableau) * 32));
     internal static unsafe partial ushort GetArrayType(CWLCommunArray* p0) => *(ushort*)p0;
     internal static unsafe partial uint GetArrayDimensionSize(CWLCommunArray* p0) => *(uint*)((nint)p0 + 4);
     internal static unsafe partial int GetArraySize(CWLCommunArray* p0) => *(int*)((nint)p0 + 8);

@@ -182,6 +182,16 @@ public unsafe class DotNetTests
 		Assert.Equal("abcd", Invoke(Module1.NewDotNetType(typeof(string)), null, "Concat", "ab", "cd"));
 		Assert.Equal(true, Invoke(Module1.NewDotNetType(typeof(Dictionary<string, string>)), new Dictionary<string, string> { { "k", "v" } }, "TryGetValue", "k", 7));
 		Assert.Equal("v", Read((CSLevel*)((nint)Module1.GetStackTop(Module1.gpclAccesVM) - 32), null));
+		// a by-reference value written back where a .NET instance was pushed releases that instance
+		fixed (char* pszMethode = "TryGetValue")
+		{
+			CSLevel* pclPile = Push("k", TimeSpan.Zero);
+			CDotNetInstance* pInstance = *(CDotNetInstance**)((nint)pclPile - 32);
+			MethodInfo method = Module1.GetMethodByName(Module1.NewDotNetType(typeof(Dictionary<string, TimeSpan>)), pszMethode, null, pclPile, 2, m_pstOperation);
+			Assert.Equal(1, Module1.InvokeStaticMethod(pszMethode, pszMethode, pszMethode, method, new Dictionary<string, TimeSpan> { { "k", TimeSpan.FromHours(1) } }, pclPile, 2, 1, m_pstOperation));
+			Assert.Equal(TimeSpan.FromHours(1), Read((CSLevel*)((nint)pclPile - 32), null));
+			Assert.Equal(0, *(int*)((nint)pInstance + 4));
+		}
 		Assert.Equal(2, Invoke(Module1.NewDotNetType(typeof(Array)), null, "IndexOf", new[] { 5, 6, 7 }, 7));
 		Assert.Equal(new[] { "a", "b", "c" }, Invoke(Module1.NewDotNetType(typeof(string)), "a,b,c", "Split", new[] { ',' }));
 

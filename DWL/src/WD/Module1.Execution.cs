@@ -381,6 +381,20 @@ internal partial class Module1
         {
             CleanString((CWString*)pclNiveau);
         }
+        else if (GetLevelType(pclNiveau) == 4130)
+        {
+            // a WL array: its elements are released as levels, then the array
+            CWLCommunArray* pclTableau = *(CWLCommunArray**)pclNiveau;
+            for (int num = 0; num < GetArraySize(pclTableau); num++)
+            {
+                ExportValueWL((CSLevel*)((nint)GetArrayElements(pclTableau) + num * 32), null, pclErreur);
+            }
+            FreeArray(pclTableau);
+        }
+        else if (*(int*)((nint)pclNiveau + 28) != 0 && *(CDotNetInstance**)pclNiveau != null)
+        {
+            NewRelease((CAddRefReleaseNoCheck*)((nint)(*(CDotNetInstance**)pclNiveau) + 4));
+        }
         *(int*)pclNiveau = 0;
         ushort eType = GetTypeFromObject(value, null, pclErreur, pclNiveau, (int*)((nint)pclNiveau + 28));
         ChangeType((CTypeCommun*)((nint)pclNiveau + 20), eType);
